@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using System.Drawing;
 
@@ -49,8 +50,8 @@ namespace eqinv
             foreach (TreeNode node in treeViewChars.Nodes)
             {
                 string account = node.Text;
-                // Accounts left with no characters are dropped from the saved data. Two accounts
-                // with the same name make Add throw.
+                // Accounts left with no characters are dropped from the saved data. Names stay
+                // unique, as a rename to another account's name is refused.
                 if (node.Nodes.Count > 0)
                 {
                     accounts.Add(account, new List<string>());
@@ -80,7 +81,8 @@ namespace eqinv
             // A drop on a character moves to that character's account.
             if (targetNode.Parent != null) targetNode = targetNode.Parent;
             TreeNode draggedNode = (TreeNode)e.Data.GetData(typeof(TreeNode));
-            if (targetNode == draggedNode.Parent)
+            // Data that is no tree node, such as a file, moves nothing.
+            if (draggedNode == null || targetNode == draggedNode.Parent)
             {
                 return;
             }
@@ -137,8 +139,10 @@ namespace eqinv
 
         private void treeViewChars_AfterLabelEdit(object sender, NodeLabelEditEventArgs e)
         {
-            // A null label means the edit was abandoned. "unknown" is refused in any letter case.
-            if (selected == null || !e.Node.Equals(selected) || e.Label == null || e.Label.Length == 0 || e.Label.ToLower() == "unknown")
+            // A null label means the edit was abandoned. "unknown" is refused in any letter case,
+            // and so is another account's name.
+            if (selected == null || !e.Node.Equals(selected) || e.Label == null || e.Label.Length == 0 || e.Label.ToLower() == "unknown"
+                || treeViewChars.Nodes.Cast<TreeNode>().Any(n => n != e.Node && n.Text == e.Label))
             {
                 e.CancelEdit = true;
                 e.Node.EndEdit(true);

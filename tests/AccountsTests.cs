@@ -51,7 +51,7 @@ namespace eqinv
             Raise(tree, "OnClick", EventArgs.Empty);
         }
 
-        static void Drop(TreeView tree, TreeNode dragged, TreeNode target)
+        static void Drop(TreeView tree, object dragged, TreeNode target)
         {
             Point p = tree.PointToScreen(new Point(target.Bounds.X + 2, target.Bounds.Y + 2));
             var args = new DragEventArgs(new DataObject(dragged), 0, p.X, p.Y, DragDropEffects.Move, DragDropEffects.None);
@@ -86,7 +86,7 @@ namespace eqinv
             result = Show(accounts, tree =>
             {
                 TreeNode zed = Node(tree.Nodes, "Zed");
-                foreach (string? label in new[] { "", null, "UNKNOWN" })
+                foreach (string? label in new[] { "", null, "UNKNOWN", "Main" })
                 {
                     Click(tree, zed);
                     Raise(tree, "OnAfterLabelEdit", new NodeLabelEditEventArgs(zed, label));
@@ -116,6 +116,7 @@ namespace eqinv
             {
                 TreeNode main = Node(tree.Nodes, "Main");
                 Drop(tree, Node(main.Nodes, "Bard"), main);
+                Drop(tree, "/tmp/file.txt", main);
             });
             Assert.Same(accounts, result);
         }
