@@ -75,7 +75,7 @@ namespace eqinv
             this.Controls.Add(this.treeViewChars);
             this.Name = "Accounts";
             this.Text = "Accounts";
-            this.Shown += new System.EventHandler(this.Accounts_Load);
+            this.Shown += new System.EventHandler(this.Accounts_Shown);
             this.ResumeLayout(false);
             this.PerformLayout();
 

@@ -21,7 +21,7 @@ namespace eqinv
         /// <summary>
         /// Wired to Shown, so accounts filled in after construction are listed.
         /// </summary>
-        private void Accounts_Load(object sender, EventArgs e)
+        private void Accounts_Shown(object sender, EventArgs e)
         {
             Load_Accounts();
         }
