@@ -102,8 +102,7 @@ namespace eqinv
         private void treeViewChars_DragOver(object sender, DragEventArgs e)
         {
             Point targetPoint = treeViewChars.PointToClient(new Point(e.X, e.Y));
-            var node = treeViewChars.GetNodeAt(targetPoint);
-            treeViewChars.SelectedNode = node;
+            treeViewChars.SelectedNode = treeViewChars.GetNodeAt(targetPoint);
         }
 
         private void treeViewChars_DragEnter(object sender, DragEventArgs e)
@@ -126,7 +125,7 @@ namespace eqinv
             selected = treeViewChars.GetNodeAt(e.X, e.Y);
             // Click carries no position, so the account under the mouse is kept from MouseDown.
             // Only nodes tagged "root" qualify.
-            if (selected == null || selected.Parent != null || selected.Tag == null || (string)(selected.Tag) != "root") selected = null;
+            if (selected == null || selected.Parent != null || selected.Tag == null || (string)selected.Tag != "root") selected = null;
         }
 
         private void treeViewChars_Click(object sender, EventArgs e)
